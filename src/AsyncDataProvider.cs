@@ -147,13 +147,12 @@ namespace AllPrice
         {
             List<MainWindow.Tick> listTimeTick = listTick.FindAll(w => w.Time >= dateFrom && w.Time <= dateTo);
             MainWindow.Tick tick = listTimeTick.First();
-            // With >=, a tie picks the later trade. That trade is taken out of the sums, and its
-            // price, which is not snapped, becomes the row price.
+            // With >=, a tie picks the later trade. Its price, snapped like the others, becomes the
+            // row price.
             foreach (MainWindow.Tick item in listTimeTick)
             {
                 if (item.Volume >= tick.Volume) { tick = item; }
             }
-            listTimeTick.Remove(tick);
 
             // Prices are snapped to the MinMove grid in place. These Tick objects are the same
             // ones held in listTick, so the stored prices change for every later calculation.
@@ -179,10 +178,10 @@ namespace AllPrice
                 item.Price = fInt * Properties.Settings.Default.Context.MinMove;
                 
             }
+            tick = new MainWindow.Tick { Price = tick.Price, Volume = tick.Volume };
 
-            // From here the largest trade is overwritten with the summary values. Volume and
-            // Trades count only the remaining trades. Time is the first remaining trade, and
-            // MaxVolume must match some remaining trade, or First() throws.
+            // The summary values go into a new Tick, so the loaded trades keep theirs. Volume and
+            // Trades count every trade of the range, and Time is its first trade.
             int maxVolume = tick.Volume;
             tick.Volume = listTimeTick.Select(m => m.Volume).Sum();
             tick.MaxVolume = listTimeTick.Where(f => f.Volume == maxVolume).Select(m => m.Volume).First();
@@ -359,16 +358,16 @@ namespace AllPrice
             }
             else
             {
-                // For 50 hours or more the buckets are days. The last day selects trades up to
-                // dateTime2, but its row range ends at the day start plus the leftover hours.
+                // For 50 hours or more the buckets are days. The last day ends at dateTime2, and
+                // is left out when nothing of the span is left.
                 int days = (int)(dateTime2 - dateTime1).TotalDays;
-                int hours = (int)(dateTime2 - dateTime1).TotalHours % 24;
                 for (int i = 0; i <= days; i++)
                 {
+                    if (i == days && dateTime1.AddDays(days) == dateTime2) break;
                     listSorted = i != days ? listTick.FindAll(w => w.Time >= dateTime1.AddDays(i) && w.Time < dateTime1.AddDays(i + 1)) : listTick.FindAll(w => w.Time >= dateTime1.AddDays(i) && w.Time <= dateTime2);
                     listSortedPriceMin = listSorted.Min(m => m.Price);
                     listSortedPriceMax = listSorted.Max(m => m.Price);
-                    FilterTicks(dateTime1.AddDays(i), i != days ? dateTime1.AddDays(i + 1) : dateTime1.AddDays(i).AddHours(hours));
+                    FilterTicks(dateTime1.AddDays(i), i != days ? dateTime1.AddDays(i + 1) : dateTime2);
                 }
             }
             if (Properties.Settings.Default.Context.Report == 0)
@@ -419,9 +418,9 @@ namespace AllPrice
             }
             Properties.Settings.Default.MinPrice = list.Select(m => m.Price).Min();
             Properties.Settings.Default.MaxPrice = list.Select(m => m.Price).Max();
-            Properties.Settings.Default.HorizontalMaxVolumeDate = list.FindAll(m => m.MaxVolume == Properties.Settings.Default.HorizontalMaxVolume).Select(f => f.Date).First();
-            Properties.Settings.Default.HorizontalVolumeDate = list.FindAll(m => m.Volume == Properties.Settings.Default.HorizontalVolume).Select(f => f.Date).First();
-            Properties.Settings.Default.HorizontalTradesDate = list.FindAll(m => m.Trades == Properties.Settings.Default.HorizontalTrades).Select(f => f.Date).First();
+            Properties.Settings.Default.HorizontalMaxVolumeDate = list.OrderByDescending(m => m.MaxVolume).First().Date;
+            Properties.Settings.Default.HorizontalVolumeDate = list.OrderByDescending(m => m.Volume).First().Date;
+            Properties.Settings.Default.HorizontalTradesDate = list.OrderByDescending(m => m.Trades).First().Date;
         }
 
         private class BarTickList
