@@ -271,9 +271,9 @@ namespace AllPrice
             float listSortedPriceMax;
             // Report 0 gives one summary row for the whole selection. Any other value splits the
             // selection into periods picked by PeriodAnaliz.
+            listHorizontalVolume.Clear();
             if (Properties.Settings.Default.Context.Report == 0)
             {
-                listHorizontalVolume.Clear();
                 list.Clear();
             }
 
@@ -309,21 +309,21 @@ namespace AllPrice
                     if (Properties.Settings.Default.Context.PeriodAnaliz == 0)
                     {
                         // PeriodAnaliz 0 uses hourly buckets. Example for 2 h 30 min: hours = 2
-                        // and minutes = 30. The buckets are 0-1 h and then 1 h-1 h 30 (the "-(60 -
-                        // minutes)" shortens the bucket before the last hour). At i = 2 the loop
-                        // breaks.
+                        // and minutes = 30. The buckets are 0-1 h, 1-2 h and 2 h-2 h 30 (the "-(60 -
+                        // minutes)" shortens the last one). With no minutes left the loop breaks at
+                        // i = hours.
                         int hours = (int)(dateTime2 - dateTime1).TotalHours;
                         int minutes = (int)(dateTime2 - dateTime1).TotalMinutes % 60;
                         for (int i = 0; i <= hours; i++)
                         {
-                            if (i == hours && (dateTime2 - dateTime1).TotalMinutes % 60 == minutes)
+                            if (i == hours && minutes == 0)
                             {
                                 break;
                             }
-                            listSorted = listTick.FindAll(w => w.Time >= dateTime1.AddHours(i) && w.Time <= dateTime1.AddHours(i + 1).AddMinutes(i + 1 != hours ? 0 : -(60 - minutes)));
+                            listSorted = listTick.FindAll(w => w.Time >= dateTime1.AddHours(i) && w.Time <= dateTime1.AddHours(i + 1).AddMinutes(i != hours ? 0 : -(60 - minutes)));
                             listSortedPriceMin = listSorted.Min(m => m.Price);
                             listSortedPriceMax = listSorted.Max(m => m.Price);
-                            FilterTicks(dateTime1.AddHours(i), dateTime1.AddHours(i + 1).AddMinutes(i + 1 != hours ? 0 : -(60 - minutes)));
+                            FilterTicks(dateTime1.AddHours(i), dateTime1.AddHours(i + 1).AddMinutes(i != hours ? 0 : -(60 - minutes)));
                         }
                     }
                     else if (Properties.Settings.Default.Context.PeriodAnaliz == 1)
@@ -395,7 +395,7 @@ namespace AllPrice
                 // Rows that share a Date are merged into one. Volume and Trades are added up,
                 // while MaxVolume and Price take the largest value. The axis maxima here are the
                 // plain largest values, with no rounding.
-                reportDateList = list.Select(m => m.Date).Distinct().ToList();
+                reportDateList = listHorizontalVolume.Select(m => m.Date).Distinct().ToList();
                 list = new List<MainWindow.HorizontalVolume>();
                 foreach (DateTime d in reportDateList)
                 {
