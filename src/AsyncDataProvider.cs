@@ -97,12 +97,11 @@ namespace AllPrice
                     // parse see a comma as the decimal mark.
                     string price = item.Substring(16).Split(';')[0].Replace('.', ',');
                     maxLengthPrice = price.Length > maxLengthPrice ? price.Length : maxLengthPrice;
-                    // A price with no fractional part sets both lengths outright. Otherwise each
-                    // length only grows to the largest seen so far.
+                    // A price with no fractional part sets the integer length outright and keeps the
+                    // fraction length. Otherwise each length only grows to the largest seen so far.
                     if (price.Split(',').Length == 1)
                     {
                         legthIntPart = price.Split(',')[0].Length;
-                        legthFraction = 0;
                     }
                     else
                     {
@@ -123,6 +122,7 @@ namespace AllPrice
                 }
                 catch (Exception e) { MessageBox.Show(e.Message); }
             }
+            sr.Close();
             // The ticker is the file name up to its first dot, so "ABC.csv" gives "ABC".
             Properties.Settings.Default.Context.Ticker = fileDialog.SafeFileName.Split('.')[0];
             // Min and Max throw if no line parsed. The full range and both selected ranges start
@@ -282,9 +282,8 @@ namespace AllPrice
                 if (Properties.Settings.Default.Context.SelectDateTime1HH == "00" && Properties.Settings.Default.Context.SelectDateTime2HH == "23")
                 {
                     dateTime1 = new DateTime(dateTime1.Year, dateTime1.Month, dateTime1.Day);
-                    // Whole days end at 23:59:00. Trades in the last minute after 23:59:00 fall
-                    // outside the range.
-                    dateTime2 = new DateTime(dateTime2.Year, dateTime2.Month, dateTime2.Day).AddDays(1).AddMinutes(-1); ;
+                    // Whole days end at 23:59:59, so the last minute is included as in the search.
+                    dateTime2 = new DateTime(dateTime2.Year, dateTime2.Month, dateTime2.Day).AddDays(1).AddSeconds(-1); ;
                 }
                 else
                 {
@@ -311,7 +310,7 @@ namespace AllPrice
                         // PeriodAnaliz 0 uses hourly buckets. Example for 2 h 30 min: hours = 2
                         // and minutes = 30. The buckets are 0-1 h, 1-2 h and 2 h-2 h 30 (the "-(60 -
                         // minutes)" shortens the last one). With no minutes left the loop breaks at
-                        // i = hours.
+                        // i = hours. An hour with no trades gives no row.
                         int hours = (int)(dateTime2 - dateTime1).TotalHours;
                         int minutes = (int)(dateTime2 - dateTime1).TotalMinutes % 60;
                         for (int i = 0; i <= hours; i++)
@@ -321,6 +320,7 @@ namespace AllPrice
                                 break;
                             }
                             listSorted = listTick.FindAll(w => w.Time >= dateTime1.AddHours(i) && w.Time <= dateTime1.AddHours(i + 1).AddMinutes(i != hours ? 0 : -(60 - minutes)));
+                            if (listSorted.Count == 0) continue;
                             listSortedPriceMin = listSorted.Min(m => m.Price);
                             listSortedPriceMax = listSorted.Max(m => m.Price);
                             FilterTicks(dateTime1.AddHours(i), dateTime1.AddHours(i + 1).AddMinutes(i != hours ? 0 : -(60 - minutes)));
@@ -330,13 +330,13 @@ namespace AllPrice
                     {
                         // PeriodAnaliz 1 uses one-minute buckets, and 2 (below) uses one-second
                         // buckets. The final i == count step always breaks, so there are exactly
-                        // count buckets. Each bucket needs at least one trade or FilterTicks
-                        // throws.
+                        // count buckets. A bucket with no trades gives no row.
                         int minutes = (int)(dateTime2 - dateTime1).TotalMinutes;
                         for (int i = 0; i <= minutes; i++)
                         {
                             if (i == minutes) break;
                             listSorted = listTick.FindAll(w => w.Time >= dateTime1.AddMinutes(i) && w.Time <= dateTime1.AddMinutes(i + 1));
+                            if (listSorted.Count == 0) continue;
                             listSortedPriceMin = listSorted.Min(m => m.Price);
                             listSortedPriceMax = listSorted.Max(m => m.Price);
                             FilterTicks(dateTime1.AddMinutes(i), dateTime1.AddMinutes(i + 1));
@@ -349,6 +349,7 @@ namespace AllPrice
                         {
                             if (i == seconds) break;
                             listSorted = listTick.FindAll(w => w.Time >= dateTime1.AddSeconds(i) && w.Time <= dateTime1.AddSeconds(i + 1));
+                            if (listSorted.Count == 0) continue;
                             listSortedPriceMin = listSorted.Min(m => m.Price);
                             listSortedPriceMax = listSorted.Max(m => m.Price);
                             FilterTicks(dateTime1.AddSeconds(i), dateTime1.AddSeconds(i + 1));
@@ -359,12 +360,13 @@ namespace AllPrice
             else
             {
                 // For 50 hours or more the buckets are days. The last day ends at dateTime2, and
-                // is left out when nothing of the span is left.
+                // is left out when nothing of the span is left. A day with no trades gives no row.
                 int days = (int)(dateTime2 - dateTime1).TotalDays;
                 for (int i = 0; i <= days; i++)
                 {
                     if (i == days && dateTime1.AddDays(days) == dateTime2) break;
                     listSorted = i != days ? listTick.FindAll(w => w.Time >= dateTime1.AddDays(i) && w.Time < dateTime1.AddDays(i + 1)) : listTick.FindAll(w => w.Time >= dateTime1.AddDays(i) && w.Time <= dateTime2);
+                    if (listSorted.Count == 0) continue;
                     listSortedPriceMin = listSorted.Min(m => m.Price);
                     listSortedPriceMax = listSorted.Max(m => m.Price);
                     FilterTicks(dateTime1.AddDays(i), i != days ? dateTime1.AddDays(i + 1) : dateTime2);
