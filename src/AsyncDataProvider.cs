@@ -18,8 +18,8 @@ namespace AllPrice
         private List<MainWindow.Tick> listTick = new List<MainWindow.Tick>();
         private List<MainWindow.HorizontalVolume> listHorizontalVolume = new List<MainWindow.HorizontalVolume>();
         private int maxLengthPrice;
-        private int legthFraction;
-        private int legthIntPart;
+        private int lengthFraction;
+        private int lengthIntPart;
         private List<MainWindow.HorizontalVolume> list = new List<MainWindow.HorizontalVolume>();
 
         /// <summary>
@@ -85,8 +85,8 @@ namespace AllPrice
             OpenFileDialog fileDialog = Properties.Settings.Default.OpenDialog;
             FileStream fstream = new FileStream(fileDialog.FileName, FileMode.Open, FileAccess.Read);
             StreamReader sr = new StreamReader(fstream);
-            legthIntPart = 0;
-            legthFraction = 0;
+            lengthIntPart = 0;
+            lengthFraction = 0;
             listTick.Clear();
             while (sr.Peek() != -1)
             {
@@ -101,14 +101,14 @@ namespace AllPrice
                     // fraction length. Otherwise each length only grows to the largest seen so far.
                     if (price.Split(',').Length == 1)
                     {
-                        legthIntPart = price.Split(',')[0].Length;
+                        lengthIntPart = price.Split(',')[0].Length;
                     }
                     else
                     {
-                        legthIntPart = price.Split(',').Length >= 2 && price.Split(',')[0].Length > legthIntPart ? price.Split(',')[0].Length : legthIntPart;
-                        legthFraction = price.Split(',').Length >= 2 && price.Split(',')[1].Length > legthFraction ? price.Split(',')[1].Length : legthFraction;
+                        lengthIntPart = price.Split(',').Length >= 2 && price.Split(',')[0].Length > lengthIntPart ? price.Split(',')[0].Length : lengthIntPart;
+                        lengthFraction = price.Split(',').Length >= 2 && price.Split(',')[1].Length > lengthFraction ? price.Split(',')[1].Length : lengthFraction;
                     }
-                    Properties.Settings.Default.LengthFraction = legthFraction;
+                    Properties.Settings.Default.LengthFraction = lengthFraction;
                     // When PriceScale is set, the price is rounded through its text form to that
                     // many decimals. For example, with "2", 12.345 is formatted as about "12.35"
                     // and parsed again.
