@@ -204,14 +204,14 @@ namespace AllPrice
         /// Every trade becomes its own row with Trades = 1. So a FilterTradesSearch above 1 rejects
         /// every trade.
         /// </summary>
-        private void FilterTicksSearch(MainWindow.Tick Action)
+        private void FilterTicksSearch(MainWindow.Tick tick)
         {
             MainWindow.HorizontalVolume volume = new MainWindow.HorizontalVolume
             {
-                MaxVolume = Action.Volume,
-                Volume = Action.Volume,
-                Price = Action.Price,
-                Time = Action.Time,
+                MaxVolume = tick.Volume,
+                Volume = tick.Volume,
+                Price = tick.Price,
+                Time = tick.Time,
                 Trades = 1
             };
             if (volume.MaxVolume >= Properties.Settings.Default.Context.FilterMaxVolume && volume.Volume >= Properties.Settings.Default.Context.FilterTotalVolume && volume.Trades >= Properties.Settings.Default.Context.FilterTradesSearch)
@@ -283,7 +283,7 @@ namespace AllPrice
                 {
                     dateTime1 = new DateTime(dateTime1.Year, dateTime1.Month, dateTime1.Day);
                     // Whole days end at 23:59:59, so the last minute is included as in the search.
-                    dateTime2 = new DateTime(dateTime2.Year, dateTime2.Month, dateTime2.Day).AddDays(1).AddSeconds(-1); ;
+                    dateTime2 = new DateTime(dateTime2.Year, dateTime2.Month, dateTime2.Day).AddDays(1).AddSeconds(-1);
                 }
                 else
                 {
